@@ -1,0 +1,14 @@
+namespace BrainWorkout {
+    public partial class Resource {
+        
+        public partial class Style {
+            
+            static Style() {
+                Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Style() {
+            }
+        }
+    }
+}
