@@ -41,9 +41,11 @@ namespace BrainWorkout.Tests
 
         [Theory]
         [InlineData("", "Smith", "Please enter your name")]
-        [InlineData("ab", "Smith", "Your name is too short")]
+        [InlineData("   ", "Smith", "Please enter your name")]
+        [InlineData(" ab ", "Smith", "Your name is too short")]
         [InlineData("John", "", "Please enter your last name")]
-        [InlineData("John", "ab", "Your last name is too short")]
+        [InlineData("John", "   ", "Please enter your last name")]
+        [InlineData("John", " ab ", "Your last name is too short")]
         public void MistakesShowTheirMessageAndSaveNothing(string name, string lastName, string message)
         {
             using (Phone signup = new Phone())

@@ -85,8 +85,8 @@ namespace BrainWorkout.Activities.Signup
         /// </summary>
         public override void OnBackPressed()
         {
-            string name = FindViewById<EditText>(Resource.Id.inputName).Text;
-            string lastName = FindViewById<EditText>(Resource.Id.inputLastName).Text;
+            string name = FindViewById<EditText>(Resource.Id.inputName).Text.Trim();
+            string lastName = FindViewById<EditText>(Resource.Id.inputLastName).Text.Trim();
 
             // Each name must be at least 3 characters. An empty field and a short field get
             // different messages, and the first failure stops the check.

@@ -70,11 +70,11 @@ namespace BrainWorkout.Activities.Signup
 
         void OnSignupClick ()
         {
-            string name = FindViewById<EditText> (Resource.Id.signup_name_et).Text;
-            string last = FindViewById<EditText> (Resource.Id.signup_lastname_et).Text;
+            string name = FindViewById<EditText> (Resource.Id.signup_name_et).Text.Trim ();
+            string last = FindViewById<EditText> (Resource.Id.signup_lastname_et).Text.Trim ();
 
             // Checks run in order and stop at the first failure, so only one message shows at a
-            // time. Length counts characters, spaces included, so "   " passes.
+            // time. Surrounding spaces are not counted.
             if (name.Length < 1)
             {
                 msg.ShowMessage ("Please enter your name"); 
