@@ -241,7 +241,7 @@ namespace BrainWorkout
             }
 
             // Starts at 1, so mylist[0], the first number s, never moves. r is drawn from 1
-            // upwards and is never equal to i.
+            // upwards and differs from i, unless i is the only position there is to draw.
             for (int i = 1; i < mylist.Count(); i++)
             {
                 int r = 0;
@@ -249,7 +249,7 @@ namespace BrainWorkout
                 {
                     r = random.Next(1, mylist.Count());
                 }
-                while (r == i);
+                while (r == i && mylist.Count() > 2);
 
                 int temp = mylist[i];
                 int temp1 = mylist[r];
@@ -272,8 +272,7 @@ namespace BrainWorkout
             return false;
         }
         /// <summary>
-        /// Big1 is the largest value. Big2 is the largest value strictly below Big1, starting from
-        /// model[0].
+        /// Big1 is the largest value. Big2 is the largest value strictly below Big1.
         /// </summary>
         private BiggestNumbers Find2BiggestNumbers(List<int> model)
         {
@@ -283,7 +282,7 @@ namespace BrainWorkout
                 if (item > models.Big1)
                     models.Big1 = item;
 
-            models.Big2 = model[0];
+            models.Big2 = 0;
             foreach (var item in model)
                 if (item > models.Big2 && item < models.Big1)
                     models.Big2 = item;
