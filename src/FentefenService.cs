@@ -216,9 +216,10 @@ namespace BrainWorkout
 
             List<int> mylist = new List<int>();
 
-            // The first number is between 3 and 9. The second is at least 1 and at most s-2, so it
-            // is always smaller than s.
-            int s = random.Next(random.Next(3, 7), random.Next(7, 11));
+            // The first number is between 4 and 9: from 3, the list [3, 1, 2] would leave no free
+            // number for a fourth. The second is at least 1 and at most s-2, so it is always
+            // smaller than s.
+            int s = random.Next(random.Next(4, 7), random.Next(7, 11));
             int d = random.Next(1, s - 1);
             mylist.Add(s);
             mylist.Add(d);

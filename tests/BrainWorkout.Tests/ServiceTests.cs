@@ -48,13 +48,16 @@ namespace BrainWorkout.Tests
         {
             for (int count = 2; count <= 10; count++)
             {
-                Task<List<Game2DataModel>> datas = Task.Run(() => new FentefenService().GetGame2Datas(count));
-                Assert.True(datas.Wait(5000), $"GetGame2Datas({count}) never returns");
-                List<Game2DataModel> models = datas.Result;
-                Assert.Equal(count, models.Select(model => model.Value).Distinct().Count());
-                Assert.All(models, model => Assert.True(model.Value >= 1));
-                Assert.Equal(Enumerable.Range(0, count), models.Select(model => model.Id));
-                Assert.InRange(models[0].Value, 3, 9);
+                for (int run = 0; run < 30; run++)
+                {
+                    Task<List<Game2DataModel>> datas = Task.Run(() => new FentefenService().GetGame2Datas(count));
+                    Assert.True(datas.Wait(5000), $"GetGame2Datas({count}) never returns");
+                    List<Game2DataModel> models = datas.Result;
+                    Assert.Equal(count, models.Select(model => model.Value).Distinct().Count());
+                    Assert.All(models, model => Assert.True(model.Value >= 1));
+                    Assert.Equal(Enumerable.Range(0, count), models.Select(model => model.Id));
+                    Assert.InRange(models[0].Value, 4, 9);
+                }
             }
         }
 
