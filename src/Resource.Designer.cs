@@ -235,73 +235,85 @@ namespace BrainWorkout {
             public const int reButton_TutorialControl_Persian = 2131230738;
             
             // aapt resource value: 0x7F080013
-            public const int reCirclePic = 2131230739;
+            public const int reCircle = 2131230739;
             
             // aapt resource value: 0x7F080014
-            public const int reConfirm = 2131230740;
+            public const int reCirclePic = 2131230740;
             
             // aapt resource value: 0x7F080015
-            public const int reFesgheli = 2131230741;
+            public const int reConfirm = 2131230741;
             
             // aapt resource value: 0x7F080016
-            public const int reFesgheliText = 2131230742;
+            public const int reFesgheli = 2131230742;
             
             // aapt resource value: 0x7F080017
-            public const int reItem = 2131230743;
+            public const int reFesgheliControl = 2131230743;
             
             // aapt resource value: 0x7F080018
-            public const int reMain = 2131230744;
+            public const int reFesgheliText = 2131230744;
             
             // aapt resource value: 0x7F080019
-            public const int rwHart = 2131230745;
+            public const int reItem = 2131230745;
             
             // aapt resource value: 0x7F08001A
-            public const int signup_avatar_image = 2131230746;
+            public const int reMain = 2131230746;
             
             // aapt resource value: 0x7F08001B
-            public const int signup_back_relative = 2131230747;
+            public const int reTutorial = 2131230747;
             
             // aapt resource value: 0x7F08001C
-            public const int signup_lastname_et = 2131230748;
+            public const int reTutorialControl = 2131230748;
             
             // aapt resource value: 0x7F08001D
-            public const int signup_list_linear = 2131230749;
+            public const int rwHart = 2131230749;
             
             // aapt resource value: 0x7F08001E
-            public const int signup_name_et = 2131230750;
+            public const int signup_avatar_image = 2131230750;
             
             // aapt resource value: 0x7F08001F
-            public const int signup_save_relative = 2131230751;
+            public const int signup_back_relative = 2131230751;
             
             // aapt resource value: 0x7F080020
-            public const int tbMessage = 2131230752;
+            public const int signup_lastname_et = 2131230752;
             
             // aapt resource value: 0x7F080021
-            public const int tvAccount_TutorialControl = 2131230753;
+            public const int signup_list_linear = 2131230753;
             
             // aapt resource value: 0x7F080022
-            public const int tvAlert = 2131230754;
+            public const int signup_name_et = 2131230754;
             
             // aapt resource value: 0x7F080023
-            public const int tvFrom_TutorialControl = 2131230755;
+            public const int signup_save_relative = 2131230755;
             
             // aapt resource value: 0x7F080024
-            public const int tvHU_TutorialControl = 2131230756;
+            public const int tbMessage = 2131230756;
             
             // aapt resource value: 0x7F080025
-            public const int tvIntro_TutorialControl = 2131230757;
+            public const int tvAccount_TutorialControl = 2131230757;
             
             // aapt resource value: 0x7F080026
-            public const int tvLevel = 2131230758;
+            public const int tvAlert = 2131230758;
             
             // aapt resource value: 0x7F080027
-            public const int tvPlayGame_TutorialControl = 2131230759;
+            public const int tvFrom_TutorialControl = 2131230759;
             
             // aapt resource value: 0x7F080028
-            public const int tvTutorial_TutorialControl = 2131230760;
+            public const int tvHU_TutorialControl = 2131230760;
             
             // aapt resource value: 0x7F080029
-            public const int tvWelcome_TutorialControl = 2131230761;
+            public const int tvIntro_TutorialControl = 2131230761;
+            
+            // aapt resource value: 0x7F08002A
+            public const int tvLevel = 2131230762;
+            
+            // aapt resource value: 0x7F08002B
+            public const int tvPlayGame_TutorialControl = 2131230763;
+            
+            // aapt resource value: 0x7F08002C
+            public const int tvTutorial_TutorialControl = 2131230764;
+            
+            // aapt resource value: 0x7F08002D
+            public const int tvWelcome_TutorialControl = 2131230765;
             
             static Id() {
                 Android.Runtime.ResourceIdManager.UpdateIdValues();

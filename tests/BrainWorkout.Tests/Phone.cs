@@ -38,6 +38,8 @@ namespace BrainWorkout.Tests
 
         public T View<T>(int id) where T : View => host.Run(() => host.Top.FindViewById<T>(id));
 
+        public bool Visible(int id) => host.Run(() => host.Top.FindViewById<View>(id).Visibility == ViewStates.Visible);
+
         public string Text(int id) => host.Run(() => host.Top.FindViewById<TextView>(id).Text);
 
         public void Type(int id, string text) => host.Run(() => host.Top.FindViewById<EditText>(id).Text = text);
@@ -49,14 +51,14 @@ namespace BrainWorkout.Tests
         public void Back() => host.Run(() => host.Top.OnBackPressed());
 
         /// <summary>
-        /// Polls the state until it holds, for 20 s at most.
+        /// Polls the state until it holds, for 20 s at most by default.
         /// </summary>
-        public void Until(Func<bool> state, string what)
+        public void Until(Func<bool> state, string what, int seconds = 20)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!state())
             {
-                Assert.True(watch.ElapsedMilliseconds < 20000, "Timed out waiting for " + what);
+                Assert.True(watch.ElapsedMilliseconds < seconds * 1000, "Timed out waiting for " + what);
                 Thread.Sleep(20);
             }
         }

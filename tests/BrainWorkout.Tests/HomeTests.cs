@@ -1,0 +1,64 @@
+using Android.Views;
+using Android.Widget;
+using BrainWorkout.Models;
+using Xunit;
+
+namespace BrainWorkout.Tests
+{
+    public class HomeTests
+    {
+        [Fact]
+        public void WelcomeComesOnceAndTheTutorialKeyShowsTheOverlayWithoutIt()
+        {
+            using Phone phone = new Phone(new UserDataModel { Name = "John", LastName = "Smith" });
+            Assert.True(phone.Visible(Resource.Id.reTutorialControl));
+            Assert.True(phone.Visible(Resource.Id.liWelcome_TutorialControl));
+            phone.Until(() => phone.View<ImageView>(Resource.Id.imWelcome_TutorialControl).ImageResource == Resource.Drawable.e26, "the last welcome frame");
+            Assert.False(new FentefenService().GetData().FirstLogin);
+            RelativeLayout circles = phone.View<RelativeLayout>(Resource.Id.reMain);
+            Assert.NotNull(phone.Run(() => circles.GetChildAt(0).FindViewById<ImageView>(Resource.Id.imgCircle)));
+
+            phone.Click(Resource.Id.reAccount);
+            phone.Back();
+            Assert.Equal("Home_Activity", phone.Screen);
+            Assert.False(phone.Visible(Resource.Id.reTutorialControl));
+
+            phone.Click(Resource.Id.reTutorial);
+            Assert.True(phone.Visible(Resource.Id.reTutorialControl));
+            Assert.False(phone.Visible(Resource.Id.liWelcome_TutorialControl));
+        }
+
+        [Fact]
+        public void LanguageKeysSwitchTheTextsAndBackHidesTheOverlay()
+        {
+            using Phone phone = new Phone(new UserDataModel { Name = "John", LastName = "Smith", FirstLogin = false });
+            phone.Click(Resource.Id.reTutorial);
+            Assert.Equal("How to use", phone.Text(Resource.Id.tvHU_TutorialControl));
+
+            phone.Touch(Resource.Id.reButton_TutorialControl_Persian, MotionEventActions.Down);
+            Assert.Equal("How to use", phone.Text(Resource.Id.tvHU_TutorialControl));
+            phone.Touch(Resource.Id.reButton_TutorialControl_Persian, MotionEventActions.Up);
+            Assert.Equal("آموزش", phone.Text(Resource.Id.tvHU_TutorialControl));
+            phone.Touch(Resource.Id.reButton_TutorialControl_English, MotionEventActions.Up);
+            Assert.Equal("How to use", phone.Text(Resource.Id.tvHU_TutorialControl));
+
+            phone.Touch(Resource.Id.reButton_TutorialControl_Back, MotionEventActions.Up);
+            Assert.False(phone.Visible(Resource.Id.reTutorialControl));
+        }
+
+        [Fact]
+        public void FesgheliPlaysForMirelaOnly()
+        {
+            using (Phone john = new Phone(new UserDataModel { Name = "John", LastName = "Smith", FirstLogin = false }))
+            {
+                Assert.False(john.Visible(Resource.Id.reFesgheliControl));
+            }
+            using Phone mirela = new Phone(new UserDataModel { Name = "mirela", LastName = "Smith", FirstLogin = false });
+            Assert.True(mirela.Visible(Resource.Id.reFesgheliControl));
+            Assert.Equal("I", mirela.Text(Resource.Id.reFesgheliText));
+            mirela.Until(() => mirela.View<RelativeLayout>(Resource.Id.reAj).ChildCount > 1, "hearts");
+            mirela.Until(() => mirela.Text(Resource.Id.reFesgheliText) == "💜A💜", "the last word");
+            mirela.Until(() => !mirela.Visible(Resource.Id.reFesgheliControl), "the overlay to hide", 40);
+        }
+    }
+}
