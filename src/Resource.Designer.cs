@@ -196,124 +196,142 @@ namespace BrainWorkout {
             public const int imWelcome_TutorialControl = 2131230725;
             
             // aapt resource value: 0x7F080006
-            public const int inputLastName = 2131230726;
+            public const int inputAnswer = 2131230726;
             
             // aapt resource value: 0x7F080007
-            public const int inputName = 2131230727;
+            public const int inputLastName = 2131230727;
             
             // aapt resource value: 0x7F080008
-            public const int liMain_TutorialControl = 2131230728;
+            public const int inputName = 2131230728;
             
             // aapt resource value: 0x7F080009
-            public const int ListAvatar = 2131230729;
+            public const int liAlert = 2131230729;
             
             // aapt resource value: 0x7F08000A
-            public const int liWelcome_TutorialControl = 2131230730;
+            public const int liMain_TutorialControl = 2131230730;
             
             // aapt resource value: 0x7F08000B
-            public const int messagebox_linear = 2131230731;
+            public const int ListAvatar = 2131230731;
             
             // aapt resource value: 0x7F08000C
-            public const int msg = 2131230732;
+            public const int liWelcome_TutorialControl = 2131230732;
             
             // aapt resource value: 0x7F08000D
-            public const int reAccount = 2131230733;
+            public const int messagebox_linear = 2131230733;
             
             // aapt resource value: 0x7F08000E
-            public const int reAj = 2131230734;
+            public const int msg = 2131230734;
             
             // aapt resource value: 0x7F08000F
-            public const int reAvatar = 2131230735;
+            public const int reAccount = 2131230735;
             
             // aapt resource value: 0x7F080010
-            public const int reButton_TutorialControl_Back = 2131230736;
+            public const int reAj = 2131230736;
             
             // aapt resource value: 0x7F080011
-            public const int reButton_TutorialControl_English = 2131230737;
+            public const int reAvatar = 2131230737;
             
             // aapt resource value: 0x7F080012
-            public const int reButton_TutorialControl_Persian = 2131230738;
+            public const int reButton_TutorialControl_Back = 2131230738;
             
             // aapt resource value: 0x7F080013
-            public const int reCircle = 2131230739;
+            public const int reButton_TutorialControl_English = 2131230739;
             
             // aapt resource value: 0x7F080014
-            public const int reCirclePic = 2131230740;
+            public const int reButton_TutorialControl_Persian = 2131230740;
             
             // aapt resource value: 0x7F080015
-            public const int reConfirm = 2131230741;
+            public const int reCircle = 2131230741;
             
             // aapt resource value: 0x7F080016
-            public const int reFesgheli = 2131230742;
+            public const int reCirclePic = 2131230742;
             
             // aapt resource value: 0x7F080017
-            public const int reFesgheliControl = 2131230743;
+            public const int reConfirm = 2131230743;
             
             // aapt resource value: 0x7F080018
-            public const int reFesgheliText = 2131230744;
+            public const int reFesgheli = 2131230744;
             
             // aapt resource value: 0x7F080019
-            public const int reItem = 2131230745;
+            public const int reFesgheliControl = 2131230745;
             
             // aapt resource value: 0x7F08001A
-            public const int reMain = 2131230746;
+            public const int reFesgheliText = 2131230746;
             
             // aapt resource value: 0x7F08001B
-            public const int reTutorial = 2131230747;
+            public const int reItem = 2131230747;
             
             // aapt resource value: 0x7F08001C
-            public const int reTutorialControl = 2131230748;
+            public const int reMain = 2131230748;
             
             // aapt resource value: 0x7F08001D
-            public const int rwHart = 2131230749;
+            public const int rePlayGame = 2131230749;
             
             // aapt resource value: 0x7F08001E
-            public const int signup_avatar_image = 2131230750;
+            public const int reStop = 2131230750;
             
             // aapt resource value: 0x7F08001F
-            public const int signup_back_relative = 2131230751;
+            public const int reTutorial = 2131230751;
             
             // aapt resource value: 0x7F080020
-            public const int signup_lastname_et = 2131230752;
+            public const int reTutorialControl = 2131230752;
             
             // aapt resource value: 0x7F080021
-            public const int signup_list_linear = 2131230753;
+            public const int rwHart = 2131230753;
             
             // aapt resource value: 0x7F080022
-            public const int signup_name_et = 2131230754;
+            public const int signup_avatar_image = 2131230754;
             
             // aapt resource value: 0x7F080023
-            public const int signup_save_relative = 2131230755;
+            public const int signup_back_relative = 2131230755;
             
             // aapt resource value: 0x7F080024
-            public const int tbMessage = 2131230756;
+            public const int signup_lastname_et = 2131230756;
             
             // aapt resource value: 0x7F080025
-            public const int tvAccount_TutorialControl = 2131230757;
+            public const int signup_list_linear = 2131230757;
             
             // aapt resource value: 0x7F080026
-            public const int tvAlert = 2131230758;
+            public const int signup_name_et = 2131230758;
             
             // aapt resource value: 0x7F080027
-            public const int tvFrom_TutorialControl = 2131230759;
+            public const int signup_save_relative = 2131230759;
             
             // aapt resource value: 0x7F080028
-            public const int tvHU_TutorialControl = 2131230760;
+            public const int tbMessage = 2131230760;
             
             // aapt resource value: 0x7F080029
-            public const int tvIntro_TutorialControl = 2131230761;
+            public const int tvAccount_TutorialControl = 2131230761;
             
             // aapt resource value: 0x7F08002A
-            public const int tvLevel = 2131230762;
+            public const int tvAlert = 2131230762;
             
             // aapt resource value: 0x7F08002B
-            public const int tvPlayGame_TutorialControl = 2131230763;
+            public const int tvFrom_TutorialControl = 2131230763;
             
             // aapt resource value: 0x7F08002C
-            public const int tvTutorial_TutorialControl = 2131230764;
+            public const int tvHU_TutorialControl = 2131230764;
             
             // aapt resource value: 0x7F08002D
-            public const int tvWelcome_TutorialControl = 2131230765;
+            public const int tvIntro_TutorialControl = 2131230765;
+            
+            // aapt resource value: 0x7F08002E
+            public const int tvLevel = 2131230766;
+            
+            // aapt resource value: 0x7F08002F
+            public const int tvPlayGame_TutorialControl = 2131230767;
+            
+            // aapt resource value: 0x7F080030
+            public const int tvQuestion = 2131230768;
+            
+            // aapt resource value: 0x7F080031
+            public const int tvTimer = 2131230769;
+            
+            // aapt resource value: 0x7F080032
+            public const int tvTutorial_TutorialControl = 2131230770;
+            
+            // aapt resource value: 0x7F080033
+            public const int tvWelcome_TutorialControl = 2131230771;
             
             static Id() {
                 Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -341,13 +359,16 @@ namespace BrainWorkout {
             public const int AvatarItemBackgroundAnimation = 2130903044;
             
             // aapt resource value: 0x7F030005
-            public const int heart_animation = 2130903045;
+            public const int Game_Activity = 2130903045;
             
             // aapt resource value: 0x7F030006
-            public const int Home_Activity = 2130903046;
+            public const int heart_animation = 2130903046;
             
             // aapt resource value: 0x7F030007
-            public const int imageItem = 2130903047;
+            public const int Home_Activity = 2130903047;
+            
+            // aapt resource value: 0x7F030008
+            public const int imageItem = 2130903048;
             
             static Layout() {
                 Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -5,6 +5,7 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
+using BrainWorkout.Activities.Game;
 using BrainWorkout.Activities.Signup;
 using BrainWorkout.Models;
 using Xamarin.Essentials;
@@ -61,6 +62,13 @@ namespace BrainWorkout.Activities.Home
             {
                 animation.StopAnimation();
                 StartActivity(new Intent(this, typeof(Account_Activity)));
+                Finish();
+            };
+
+            FindViewById<RelativeLayout>(Resource.Id.rePlayGame).Click += (o, e) =>
+            {
+                animation.StopAnimation();
+                StartActivity(new Intent(this, typeof(Game_Activity)));
                 Finish();
             };
 
