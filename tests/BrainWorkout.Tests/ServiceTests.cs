@@ -44,15 +44,15 @@ namespace BrainWorkout.Tests
         }
 
         [Fact]
-        public void Game2DatasAreDistinctAndNumberedInOrder()
+        public async Task Game2DatasAreDistinctAndNumberedInOrder()
         {
             for (int count = 2; count <= 10; count++)
             {
                 for (int run = 0; run < 30; run++)
                 {
                     Task<List<Game2DataModel>> datas = Task.Run(() => new FentefenService().GetGame2Datas(count));
-                    Assert.True(datas.Wait(5000), $"GetGame2Datas({count}) never returns");
-                    List<Game2DataModel> models = datas.Result;
+                    Assert.True(datas == await Task.WhenAny(datas, Task.Delay(5000)), $"GetGame2Datas({count}) never returns");
+                    List<Game2DataModel> models = await datas;
                     Assert.Equal(count, models.Select(model => model.Value).Distinct().Count());
                     Assert.All(models, model => Assert.True(model.Value >= 1));
                     Assert.Equal(Enumerable.Range(0, count), models.Select(model => model.Id));
