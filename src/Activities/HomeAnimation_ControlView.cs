@@ -76,9 +76,9 @@ namespace BrainWorkout.Activities
                     view.FindViewById<RelativeLayout>(Resource.Id.reItem).LayoutParameters.Width = j;
                     layoutParams.Height = j;
                     view.FindViewById<RelativeLayout>(Resource.Id.reItem).Alpha = 0.5F;
-                    // Height is read before layout has run, so it can be 0 and the target stays
-                    // near the start position.
-                    animator = ObjectAnimator.OfFloat(view.FindViewById<RelativeLayout>(Resource.Id.reItem), "translationY", -view.FindViewById<RelativeLayout>(Resource.Id.reItem).Height);
+                    // Rises until it is just above the top edge. The size j is used, because the
+                    // view's Height stays 0 until layout has run.
+                    animator = ObjectAnimator.OfFloat(view.FindViewById<RelativeLayout>(Resource.Id.reItem), "translationY", -j);
                     animator.SetDuration(time);
                     animator.Start();
 

@@ -31,6 +31,8 @@ namespace Android.App
         /// </summary>
         public View ContentView { get; private set; }
 
+        public bool IsDestroyed { get; internal set; }
+
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -150,6 +152,7 @@ namespace Android.App
         internal void Close(Activity activity)
         {
             stack.Remove(activity);
+            activity.IsDestroyed = true;
             if (stack.Count == 0 && starting == 0)
                 queue.CompleteAdding();
         }

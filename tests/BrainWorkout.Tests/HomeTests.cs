@@ -1,3 +1,4 @@
+using System.Threading;
 using Android.Views;
 using Android.Widget;
 using BrainWorkout.Models;
@@ -44,6 +45,23 @@ namespace BrainWorkout.Tests
 
             phone.Touch(Resource.Id.reButton_TutorialControl_Back, MotionEventActions.Up);
             Assert.False(phone.Visible(Resource.Id.reTutorialControl));
+        }
+
+        [Fact]
+        public void CirclesRiseAboveTheTopAndTheSwingStopsWhenHomeCloses()
+        {
+            using Phone phone = new Phone(new UserDataModel { Name = "John", LastName = "Smith", FirstLogin = false });
+            RelativeLayout circles = phone.View<RelativeLayout>(Resource.Id.reMain);
+            RelativeLayout circle = phone.Run(() => circles.GetChildAt(0).FindViewById<RelativeLayout>(Resource.Id.reItem));
+            Assert.Equal(-circle.LayoutParameters.Height, phone.Run(() => circle.TranslationY));
+
+            RelativeLayout swing = phone.View<RelativeLayout>(Resource.Id.reCircle);
+            phone.Click(Resource.Id.reAccount);
+            // The swing moves every 2 s and checks its screen after each move up.
+            phone.Until(() => phone.Run(() => swing.TranslationY) == 900, "the move up");
+            phone.Run(() => swing.TranslationY = -1);
+            Thread.Sleep(3000);
+            Assert.Equal(-1, phone.Run(() => swing.TranslationY));
         }
 
         [Fact]

@@ -38,9 +38,9 @@ namespace BrainWorkout.Activities.Home
             // value and 50 px below it.
             height = (height / 2) - 60;
 
-            // Runs for the life of the process with no way to stop it. Each 2 s sleep matches the
-            // animation length, so one move ends before the next starts.
-            while (true)
+            // Runs until the screen is destroyed. Each 2 s sleep matches the animation length, so
+            // one move ends before the next starts.
+            while (!(relative.Context as Activity).IsDestroyed)
             {
                 animator = ObjectAnimator.OfFloat (relative, "translationY", height + 50);
                 animator.SetDuration (2000);

@@ -90,5 +90,11 @@ namespace BrainWorkout.Activities.Home
             // Runs until StopAnimation; awaiting it lets its errors surface.
             await animating;
         }
+
+        public override void OnBackPressed()
+        {
+            animation?.StopAnimation();
+            base.OnBackPressed();
+        }
     }
 }

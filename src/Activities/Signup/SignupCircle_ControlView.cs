@@ -1,4 +1,5 @@
 using Android.Animation;
+using Android.App;
 using System;
 using Android.Widget;
 using System.Threading.Tasks;
@@ -29,12 +30,11 @@ namespace BrainWorkout.Activities.Signup
             FENTEFEN(relative);
         }
         /// <summary>
-        /// Never ends; it keeps rotating for as long as the process runs, even after the activity
-        /// closes.
+        /// Keeps rotating until the activity is destroyed.
         /// </summary>
         async void FENTEFEN(RelativeLayout relative)
         {
-            while (true)
+            while (!(relative.Context as Activity).IsDestroyed)
             {
                 ObjectAnimator animator;
                 animator = ObjectAnimator.OfFloat(relative, "rotation", 0F, 360F);
