@@ -23,7 +23,7 @@ namespace BrainWorkout.Activities.Game
         }
 
         /// <summary>
-        /// Takes about 800 ms. Awaiting it keeps the next alert from overlapping this one.
+        /// Takes about 1000 ms. Awaiting it keeps the next alert from overlapping this one.
         /// </summary>
         public async Task Alert(string alert)
         {
@@ -46,8 +46,7 @@ namespace BrainWorkout.Activities.Game
             animator.SetDuration(200);
             animator.Start();
 
-            // The 1000 ms zoom to 2x is still running when the method hides the layout at about
-            // 800 ms, so the last part of the zoom is never seen.
+            // The 1000 ms zoom to 2x ends as the fade-out does.
             animator = ObjectAnimator.OfPropertyValuesHolder(liMain.FindViewById<TextView>(R.Id.tvAlert),
                 PropertyValuesHolder.OfFloat("scaleX", 2),
                 PropertyValuesHolder.OfFloat("scaleY", 2));
@@ -56,12 +55,11 @@ namespace BrainWorkout.Activities.Game
 
             await Task.Delay(800);
 
-            // This 200 ms fade-out is not awaited. The layout becomes Gone on the same frame, so
-            // the alert disappears at once rather than fading.
+            // The layout becomes Gone once the 200 ms fade-out has ended.
             animator = ObjectAnimator.OfFloat(liMain, "Alpha", 0);
             animator.SetDuration(200);
             animator.Start();
-
+            await Task.Delay(200);
 
             liMain.Visibility = ViewStates.Gone;
         }

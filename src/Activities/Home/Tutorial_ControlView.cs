@@ -39,8 +39,9 @@ namespace BrainWorkout.Activities.Home
 
             reMain.SetBackgroundColor(Color.Argb(100, 0, 0, 0));
 
-            // Each button darkens on Down and goes back to white on Up, and the action runs only
-            // on Up. A Cancel event leaves the button darkened.
+            // Each button darkens on Down and the action runs only on Up. On Up a language button
+            // is highlighted and the other goes white; Back goes white. A Cancel event leaves the
+            // button darkened.
             reMain.FindViewById<RelativeLayout>(R.Id.reButton_TutorialControl_English).Touch += delegate (object o, View.TouchEventArgs e)
             {
                 switch (e.Event.Action)
@@ -49,7 +50,8 @@ namespace BrainWorkout.Activities.Home
                         (o as RelativeLayout).SetBackgroundColor(Color.Argb(100, 0, 0, 0));
                         break;
                     case MotionEventActions.Up:
-                        (o as RelativeLayout).SetBackgroundColor(Color.Rgb(255, 255, 255));
+                        (o as RelativeLayout).SetBackgroundColor(Color.Argb(80, 158, 87, 255));
+                        reMain.FindViewById<RelativeLayout>(R.Id.reButton_TutorialControl_Persian).SetBackgroundColor(Color.Rgb(255, 255, 255));
                         SetToEnglish();
                         break;
                 }
@@ -63,7 +65,8 @@ namespace BrainWorkout.Activities.Home
                         (o as RelativeLayout).SetBackgroundColor(Color.Argb(100, 0, 0, 0));
                         break;
                     case MotionEventActions.Up:
-                        (o as RelativeLayout).SetBackgroundColor(Color.Rgb(255, 255, 255));
+                        (o as RelativeLayout).SetBackgroundColor(Color.Argb(80, 158, 87, 255));
+                        reMain.FindViewById<RelativeLayout>(R.Id.reButton_TutorialControl_English).SetBackgroundColor(Color.Rgb(255, 255, 255));
                         SetToPersian();
                         break;
                 }
@@ -90,8 +93,7 @@ namespace BrainWorkout.Activities.Home
             SetToEnglish();
 
             #region Change Tutorial Control Color
-            // Runs after the touch handlers are attached, so the first press on English replaces
-            // this highlight with the white Up colour.
+            // The highlight marks the chosen language; each language button's Up moves it.
             reMain.FindViewById<RelativeLayout>(R.Id.reButton_TutorialControl_English).SetBackgroundColor(Color.Argb(80, 158, 87, 255));
             #endregion
         }

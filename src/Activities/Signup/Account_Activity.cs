@@ -70,7 +70,7 @@ namespace BrainWorkout.Activities.Signup
                 (o as RelativeLayout).SetBackgroundColor(Color.Argb(100, 255, 255, 255));
                 // A 20 ms pause so the press colour is drawn before saving starts.
                 await Task.Run(() => { System.Threading.Thread.Sleep(20); });
-                (o as RelativeLayout).SetBackgroundColor(Color.Argb(100, 255, 255, 255));
+                (o as RelativeLayout).SetBackgroundColor(Color.Argb(0, 255, 255, 255));
 
 
                 OnBackPressed();
