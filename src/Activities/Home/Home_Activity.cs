@@ -93,7 +93,7 @@ namespace BrainWorkout.Activities.Home
 
         public override void OnBackPressed()
         {
-            animation?.StopAnimation();
+            animation.StopAnimation();
             base.OnBackPressed();
         }
     }
