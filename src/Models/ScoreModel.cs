@@ -4,7 +4,7 @@ namespace BrainWorkout.Models
     {
         public int TopScore { get; set; }
 
-        public int AvrageSccore { get; set; }
+        public int AverageScore { get; set; }
 
         public int BottomScore { get; set; }
     }
