@@ -19,19 +19,19 @@ namespace BrainWorkout
         /// first-login flag as text, level, then time. GetData reads the same order, so any change
         /// here must also be made there.
         /// </summary>
-        public void SetData(UserDataModel aki)
+        public void SetData(UserDataModel user)
         {
             MemoryStream memoryStream = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(memoryStream);
             writer.Write("FENTEFEN");
-            writer.Write(NameFormat(aki.Name));
-            writer.Write(NameFormat(aki.LastName));
-            writer.Write(aki.Avatar);
+            writer.Write(NameFormat(user.Name));
+            writer.Write(NameFormat(user.LastName));
+            writer.Write(user.Avatar);
             // The flag is stored as the string "true" or "false" rather than a bool, and GetData
             // compares against "true", so only that exact spelling reads back as true.
-            writer.Write(aki.FirstLogin == true ? "true" : "false");
-            writer.Write(aki.Level);
-            writer.Write(aki.Time);
+            writer.Write(user.FirstLogin ? "true" : "false");
+            writer.Write(user.Level);
+            writer.Write(user.Time);
 
             // Any old file is removed before the whole record is written again, so the file always
             // holds exactly one profile.
@@ -49,23 +49,23 @@ namespace BrainWorkout
         {
             if (File.Exists(Path.Combine(FileSystem.AppDataDirectory, "Account.fentefen")))
             {
-                byte[] meAki = File.ReadAllBytes(Path.Combine(FileSystem.AppDataDirectory, "Account.fentefen"));
-                MemoryStream memoryStream = new MemoryStream(meAki);
-                BinaryReader Sd_Reader = new BinaryReader(memoryStream);
+                byte[] bytes = File.ReadAllBytes(Path.Combine(FileSystem.AppDataDirectory, "Account.fentefen"));
+                MemoryStream memoryStream = new MemoryStream(bytes);
+                BinaryReader reader = new BinaryReader(memoryStream);
 
                 UserDataModel model = new UserDataModel();
 
                 // Reads and ignores the "FENTEFEN" tag written first by SetData.
-                Sd_Reader.ReadString();
-                model.Name = Sd_Reader.ReadString();
-                model.LastName = Sd_Reader.ReadString();
-                model.Avatar = Sd_Reader.ReadString();
-                model.FirstLogin = Sd_Reader.ReadString() == "true" ? true : false;
-                model.Level = Sd_Reader.ReadInt32();
-                model.Time = Sd_Reader.ReadInt32();
+                reader.ReadString();
+                model.Name = reader.ReadString();
+                model.LastName = reader.ReadString();
+                model.Avatar = reader.ReadString();
+                model.FirstLogin = reader.ReadString() == "true";
+                model.Level = reader.ReadInt32();
+                model.Time = reader.ReadInt32();
 
                 memoryStream.Close();
-                Sd_Reader.Close();
+                reader.Close();
 
                 return model;
             }
@@ -226,13 +226,13 @@ namespace BrainWorkout
 
             for (int i = 3; i <= count; i++)
             {
-                var model1 = Find2BiggestNumbers(mylist);
+                var biggest = Find2BiggestNumbers(mylist);
                 int s1 = 0;
                 do
                 {
                     // Each new number lies in the range 1 to (sum of the two largest - 2) and must
                     // not repeat. Example: with 8 and 5 in the list, it falls between 1 and 11.
-                    s1 = random.Next(1, (model1.Big1 + model1.Big2) - 1);
+                    s1 = random.Next(1, (biggest.Big1 + biggest.Big2) - 1);
                 }
                 while (IsRepetition(mylist, s1));
                 mylist.Add(s1);
@@ -243,31 +243,30 @@ namespace BrainWorkout
 
             // Starts at 1, so mylist[0], the first number s, never moves. r is drawn from 1
             // upwards and differs from i, unless i is the only position there is to draw.
-            for (int i = 1; i < mylist.Count(); i++)
+            for (int i = 1; i < mylist.Count; i++)
             {
                 int r = 0;
                 do
                 {
-                    r = random.Next(1, mylist.Count());
+                    r = random.Next(1, mylist.Count);
                 }
-                while (r == i && mylist.Count() > 2);
+                while (r == i && mylist.Count > 2);
 
                 int temp = mylist[i];
-                int temp1 = mylist[r];
-                mylist[i] = temp1;
+                mylist[i] = mylist[r];
                 mylist[r] = temp;
             }
 
             List<Game2DataModel> models = new List<Game2DataModel>();
-            for (int i = 0; i < mylist.Count(); i++)
+            for (int i = 0; i < mylist.Count; i++)
             {
                 models.Add(new Game2DataModel() { Value = mylist[i], Id = i });
             }
             return models;
         }
-        private bool IsRepetition(List<int> models, int number)
+        private bool IsRepetition(List<int> numbers, int number)
         {
-            foreach (var item in models)
+            foreach (var item in numbers)
                 if (number == item)
                     return true;
             return false;
@@ -275,19 +274,19 @@ namespace BrainWorkout
         /// <summary>
         /// Big1 is the largest value. Big2 is the largest value strictly below Big1.
         /// </summary>
-        private BiggestNumbers Find2BiggestNumbers(List<int> model)
+        private BiggestNumbers Find2BiggestNumbers(List<int> numbers)
         {
-            BiggestNumbers models = new BiggestNumbers();
-            models.Big1 = model[0];
-            foreach (var item in model)
-                if (item > models.Big1)
-                    models.Big1 = item;
+            BiggestNumbers biggest = new BiggestNumbers();
+            biggest.Big1 = numbers[0];
+            foreach (var item in numbers)
+                if (item > biggest.Big1)
+                    biggest.Big1 = item;
 
-            models.Big2 = 0;
-            foreach (var item in model)
-                if (item > models.Big2 && item < models.Big1)
-                    models.Big2 = item;
-            return models;
+            biggest.Big2 = 0;
+            foreach (var item in numbers)
+                if (item > biggest.Big2 && item < biggest.Big1)
+                    biggest.Big2 = item;
+            return biggest;
         }
         #endregion
     }

@@ -7,7 +7,7 @@ namespace BrainWorkout.Models
         /// <summary>
         /// New profiles start with avatar "a1" and FirstLogin set to true.
         /// </summary>
-        public string Avatar { get; set; } = $"a1";
+        public string Avatar { get; set; } = "a1";
         public bool FirstLogin { get; set; } = true;
         public int Level { get; set; }
         public int Time { get; set; }
