@@ -32,7 +32,7 @@ namespace BrainWorkout.Activities.Home
 
         async void FENTEFEN (RelativeLayout relative, int height)
         {
-            ObjectAnimator animator = new ObjectAnimator ();
+            ObjectAnimator animator;
 
             // The same base offset as the SetY call. The loop then moves translationY between this
             // value and 50 px below it.

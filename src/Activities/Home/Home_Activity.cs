@@ -79,7 +79,7 @@ namespace BrainWorkout.Activities.Home
             }
 
             // The welcome comes once: the flag is saved as false as soon as it shows.
-            if (model.FirstLogin == true)
+            if (model.FirstLogin)
             {
                 Task welcome = tutorial.Show(true);
                 model.FirstLogin = false;

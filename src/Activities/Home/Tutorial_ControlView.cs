@@ -128,7 +128,7 @@ namespace BrainWorkout.Activities.Home
             animator.SetDuration(500);
             animator.Start();
 
-            if (welcome == true)
+            if (welcome)
             {
                 reMain.FindViewById<LinearLayout>(R.Id.liWelcome_TutorialControl).Visibility = ViewStates.Visible;
 

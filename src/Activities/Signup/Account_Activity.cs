@@ -39,7 +39,7 @@ namespace BrainWorkout.Activities.Signup
         void FENTEFEN()
         {
             // The existence of this file decides whether an account has been set up.
-            if (File.Exists(Path.Combine(FileSystem.AppDataDirectory, "Account.fentefen")) == true)
+            if (File.Exists(Path.Combine(FileSystem.AppDataDirectory, "Account.fentefen")))
             {
                 model = new FentefenService().GetData();
                 FindViewById<EditText>(Resource.Id.inputName).Text = model.Name;
@@ -57,7 +57,7 @@ namespace BrainWorkout.Activities.Signup
             var displayInfo = DeviceDisplay.MainDisplayInfo;
             // The constructor starts the rotation on its own, so the instance does not need to be
             // kept.
-            SignupCircle_ControlView circ = new SignupCircle_ControlView(FindViewById<RelativeLayout>(Resource.Id.reCirclePic), (int)displayInfo.Height, (int)displayInfo.Width);
+            new SignupCircle_ControlView(FindViewById<RelativeLayout>(Resource.Id.reCirclePic), (int)displayInfo.Height, (int)displayInfo.Width);
             msg = new MessageBox_ControlView(FindViewById<LinearLayout>(Resource.Id.msg));
             // The stored avatar has to be shown before the list is built, because picking from the
             // list overwrites model.Avatar.
@@ -138,7 +138,7 @@ namespace BrainWorkout.Activities.Signup
                 view.FindViewById<RelativeLayout>(Resource.Id.reAvatar).Click += AvatarItem_Click;
 
                 SetImage(view.FindViewById<ImageView>(Resource.Id.imgAvatar), string.Format("a{0}", index));
-                (FindViewById<LinearLayout>(Resource.Id.ListAvatar) as ViewGroup).AddView(view);
+                FindViewById<LinearLayout>(Resource.Id.ListAvatar).AddView(view);
                 new AvatarItemAnimation(view.FindViewById<RelativeLayout>(Resource.Id.reAvatar));
                 
                 await Task.Run(() => { System.Threading.Thread.Sleep(70); });

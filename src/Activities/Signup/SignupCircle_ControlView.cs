@@ -25,7 +25,7 @@ namespace BrainWorkout.Activities.Signup
             // Shifting left by half the side centers the square on the left screen edge; for
             // example a 2000 px height gives x = -1000.
             relative.SetX(-(height / 2));
-            relative.SetY((100));
+            relative.SetY(100);
 
             FENTEFEN(relative);
         }
