@@ -62,34 +62,34 @@ namespace BrainWorkout.Activities
         }
         private async Task Animation()
         {
-            Random re = new Random();
+            Random random = new Random();
             // The upper bound is drawn again on every pass of the loop, so the number of hearts
             // varies from run to run.
-            for (int i = 0; i <= re.Next(30,45); i++)
+            for (int i = 0; i <= random.Next(30,45); i++)
             {
                 View view = LayoutInflater.From(_context).Inflate(Resource.Layout.heart_animation, null, false);
                 reMain.FindViewById<RelativeLayout>(Resource.Id.reAj).AddView(view);
 
-                view.FindViewById<RelativeLayout>(Resource.Id.rwHart).SetX(re.Next(0, myWidth));
+                view.FindViewById<RelativeLayout>(Resource.Id.rwHart).SetX(random.Next(0, myWidth));
                 // Each heart starts at the bottom edge, and its translationY is then animated back
                 // to 0.
                 view.FindViewById<RelativeLayout>(Resource.Id.rwHart).SetY(myHeight);
                 view.FindViewById<RelativeLayout>(Resource.Id.rwHart).LayoutParameters.Width =
-                view.FindViewById<RelativeLayout>(Resource.Id.rwHart).LayoutParameters.Height = re.Next(50, 250);
+                view.FindViewById<RelativeLayout>(Resource.Id.rwHart).LayoutParameters.Height = random.Next(50, 250);
 
                 animator = ObjectAnimator.OfFloat(view.FindViewById<RelativeLayout>(Resource.Id.rwHart), "translationY", 0);
-                animator.SetDuration(re.Next(1000, 2000));
+                animator.SetDuration(random.Next(1000, 2000));
                 animator.Start();
 
-                if (re.Next(0,2) == 0)
+                if (random.Next(0,2) == 0)
                 {
                     animator = ObjectAnimator.OfFloat(view.FindViewById<RelativeLayout>(Resource.Id.rwHart), "rotation", 0, 360);
-                    animator.SetDuration(re.Next(10, 2000));
+                    animator.SetDuration(random.Next(10, 2000));
                     animator.Start();
                 }
-                await Task.Delay(re.Next(10, 600));
+                await Task.Delay(random.Next(10, 600));
                 animator = ObjectAnimator.OfFloat(view.FindViewById<RelativeLayout>(Resource.Id.rwHart), "Alpha", 0);
-                animator.SetDuration(re.Next(800, 1100));
+                animator.SetDuration(random.Next(800, 1100));
                 animator.Start();
             }
             await Task.Delay(2000);

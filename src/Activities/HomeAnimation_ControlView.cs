@@ -37,16 +37,16 @@ namespace BrainWorkout.Activities
             animation = true;
             while (animation)
             {
-                Random re = new Random();
+                Random random = new Random();
                 // One duration per batch, 5000 to 9999 ms, shared by every circle's rise and by
                 // the wait before the batch is cleared.
-                int time = re.Next(5000, 10000);
+                int time = random.Next(5000, 10000);
                 // The upper bound is drawn again on every pass, so the number of circles per batch
                 // varies and is not fixed at loop entry.
-                for (int i = 0; i <= re.Next(1, 15); i++)
+                for (int i = 0; i <= random.Next(1, 15); i++)
                 {
                     View view = LayoutInflater.From(_context).Inflate(Resource.Layout.AnimationCircleItem, null, false);
-                    (reMain.FindViewById<RelativeLayout>(Resource.Id.reMain) as ViewGroup).AddView(view);
+                    reMain.FindViewById<RelativeLayout>(Resource.Id.reMain).AddView(view);
                     ImageView img = view.FindViewById<ImageView>(Resource.Id.imgCircle);
                     int j;
                     switch (new Random().Next(0, 4))
@@ -68,11 +68,11 @@ namespace BrainWorkout.Activities
 
                     // Starts at a random x across the screen width and at y equal to the screen
                     // height, so each circle begins at the bottom edge.
-                    view.FindViewById<RelativeLayout>(Resource.Id.reItem).SetX(re.Next(0, (int)myWidth));
-                    view.FindViewById<RelativeLayout>(Resource.Id.reItem).SetY((int)myHeight);
+                    view.FindViewById<RelativeLayout>(Resource.Id.reItem).SetX(random.Next(0, myWidth));
+                    view.FindViewById<RelativeLayout>(Resource.Id.reItem).SetY(myHeight);
                     ViewGroup.LayoutParams layoutParams = view.FindViewById<RelativeLayout>(Resource.Id.reItem).LayoutParameters;
                     // Each circle gets a random square size of 30 to 99 pixels.
-                    j = re.Next(30, 100);
+                    j = random.Next(30, 100);
                     view.FindViewById<RelativeLayout>(Resource.Id.reItem).LayoutParameters.Width = j;
                     layoutParams.Height = j;
                     view.FindViewById<RelativeLayout>(Resource.Id.reItem).Alpha = 0.5F;
@@ -84,28 +84,28 @@ namespace BrainWorkout.Activities
 
 
                     animator = ObjectAnimator.OfFloat(view.FindViewById<RelativeLayout>(Resource.Id.reItem), "rotation", 0F, 360F);
-                    animator.SetDuration(re.Next(5000, 10000));
+                    animator.SetDuration(random.Next(5000, 10000));
                     animator.Start();
 
                  
 
                     // A staggered delay of 10 to 1999 ms between circles keeps them from appearing
                     // all at once.
-                    await Task.Delay(re.Next(10, 2000));
+                    await Task.Delay(random.Next(10, 2000));
                     animator = ObjectAnimator.OfFloat(view.FindViewById<RelativeLayout>(Resource.Id.reItem), "Alpha", 0F);
                     // The fade lasts at most as long as the rise, so each circle ends faded while
                     // still inside the batch window.
-                    animator.SetDuration(re.Next(4000, time));
+                    animator.SetDuration(random.Next(4000, time));
                     animator.Start();
                 }
                 // After the batch window, every child of the container is removed, including any
                 // circle still animating.
                 await Task.Delay(time);
-                (reMain.FindViewById<RelativeLayout>(Resource.Id.reMain) as ViewGroup).RemoveAllViews();
+                reMain.FindViewById<RelativeLayout>(Resource.Id.reMain).RemoveAllViews();
 
             }
             
-            (reMain.FindViewById<RelativeLayout>(Resource.Id.reMain) as ViewGroup).RemoveAllViews();
+            reMain.FindViewById<RelativeLayout>(Resource.Id.reMain).RemoveAllViews();
         }
        /// <summary>
        /// Only lowers the flag; running animators keep going until the loop next checks it.
