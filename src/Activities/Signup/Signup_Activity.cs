@@ -102,9 +102,7 @@ namespace BrainWorkout.Activities.Signup
             model.Name = name;
             model.LastName = last;
 
-            FentefenService fentefen = new FentefenService ();
-
-            fentefen.SetData (model);
+            new FentefenService ().SetData (model);
 
             // Finish removes the sign-up screen from the back stack, so Back on Home does not
             // return here.
@@ -132,7 +130,7 @@ namespace BrainWorkout.Activities.Signup
 
                 FindViewById<LinearLayout> (Resource.Id.signup_list_linear).AddView (view);
 
-                AvatarItemAnimation anim = new AvatarItemAnimation (view.FindViewById<RelativeLayout> (Resource.Id.imageitem_relative));
+                new AvatarItemAnimation (view.FindViewById<RelativeLayout> (Resource.Id.imageitem_relative));
 
                 // A 70 ms pause between items, so 21 items take roughly 1.5 s to appear one after
                 // another. The method is async void, so OnCreate returns at once and no caller
